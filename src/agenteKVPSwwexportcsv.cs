@@ -1053,4 +1053,225 @@ namespace GeneXus.Programs {
       private GeneXus.Programs.wwpbaseobjects.SdtWWPGridState_DynamicFilter AV42GridStateDynamicFilter ;
    }
 
+   public class agentekvpswwexportcsv__acta : DataStoreHelperBase
+   {
+      protected Object[] conditional_P00CH2( IGxContext context ,
+                                          string AV79Agentekvpswwds_1_dynamicfiltersselector1 ,
+                                          short AV80Agentekvpswwds_2_dynamicfiltersoperator1 ,
+                                          int AV81Agentekvpswwds_3_agentecodigo1 ,
+                                          string AV82Agentekvpswwds_4_agentelocalid1 ,
+                                          string AV83Agentekvpswwds_5_marcacodigo1 ,
+                                          string AV84Agentekvpswwds_6_kvpsservice1 ,
+                                          short AV85Agentekvpswwds_7_marcacaradvisor1 ,
+                                          bool AV86Agentekvpswwds_8_dynamicfiltersenabled2 ,
+                                          string AV87Agentekvpswwds_9_dynamicfiltersselector2 ,
+                                          short AV88Agentekvpswwds_10_dynamicfiltersoperator2 ,
+                                          int AV89Agentekvpswwds_11_agentecodigo2 ,
+                                          string AV90Agentekvpswwds_12_agentelocalid2 ,
+                                          string AV91Agentekvpswwds_13_marcacodigo2 ,
+                                          string AV92Agentekvpswwds_14_kvpsservice2 ,
+                                          short AV93Agentekvpswwds_15_marcacaradvisor2 ,
+                                          bool AV94Agentekvpswwds_16_dynamicfiltersenabled3 ,
+                                          string AV95Agentekvpswwds_17_dynamicfiltersselector3 ,
+                                          short AV96Agentekvpswwds_18_dynamicfiltersoperator3 ,
+                                          int AV97Agentekvpswwds_19_agentecodigo3 ,
+                                          string AV98Agentekvpswwds_20_agentelocalid3 ,
+                                          string AV99Agentekvpswwds_21_marcacodigo3 ,
+                                          string AV100Agentekvpswwds_22_kvpsservice3 ,
+                                          short AV101Agentekvpswwds_23_marcacaradvisor3 ,
+                                          string AV103Agentekvpswwds_25_tftbcountry_sel ,
+                                          string AV102Agentekvpswwds_24_tftbcountry ,
+                                          int AV104Agentekvpswwds_26_tfagentecodigo ,
+                                          int AV105Agentekvpswwds_27_tfagentecodigo_to ,
+                                          string AV107Agentekvpswwds_29_tfagentelocalid_sel ,
+                                          string AV106Agentekvpswwds_28_tfagentelocalid ,
+                                          string AV109Agentekvpswwds_31_tfmarcacodigo_sel ,
+                                          string AV108Agentekvpswwds_30_tfmarcacodigo ,
+                                          string AV111Agentekvpswwds_33_tfkvpssales_sel ,
+                                          string AV110Agentekvpswwds_32_tfkvpssales ,
+                                          string AV113Agentekvpswwds_35_tfkvpsservice_sel ,
+                                          string AV112Agentekvpswwds_34_tfkvpsservice ,
+                                          short AV114Agentekvpswwds_36_tfmarcacaradvisor ,
+                                          short AV115Agentekvpswwds_37_tfmarcacaradvisor_to ,
+                                          int A1212AgenteCodigo ,
+                                          string A1213AgenteLocalId ,
+                                          string A1020MarcaCodigo ,
+                                          string A1266KVPSService ,
+                                          short A1276MarcaCarAdvisor ,
+                                          string A1tbCountry ,
+                                          string A1265KVPSSales ,
+                                          short AV29OrderedBy ,
+                                          bool AV30OrderedDsc )
+      {
+         System.Text.StringBuilder sWhereString = new System.Text.StringBuilder();
+         string scmdbuf;
+         short[] GXv_int3 = new short[50];
+         Object[] GXv_Object4 = new Object[2];
+         scmdbuf = "SELECT T1.KVPSSales, T1.tbCountry, T3.MarcaCarAdvisor, T1.KVPSService, T1.MarcaCodigo, T2.AgenteLocalId, T1.AgenteCodigo FROM ((AgenteKVPS T1 INNER JOIN Agente T2 ON T2.tbCountry = T1.tbCountry AND T2.AgenteCodigo = T1.AgenteCodigo) INNER JOIN Marca T3 ON T3.tbCountry = T1.tbCountry AND T3.MarcaCodigo = T1.MarcaCodigo)";
+         // Each dynamic filter slot takes twelve parameters of the execute call, the column filters the last fourteen.
+         AddDynamicFilter( sWhereString, GXv_int3, 0, true, AV79Agentekvpswwds_1_dynamicfiltersselector1, AV80Agentekvpswwds_2_dynamicfiltersoperator1, AV81Agentekvpswwds_3_agentecodigo1, AV82Agentekvpswwds_4_agentelocalid1, AV83Agentekvpswwds_5_marcacodigo1, AV84Agentekvpswwds_6_kvpsservice1, AV85Agentekvpswwds_7_marcacaradvisor1);
+         AddDynamicFilter( sWhereString, GXv_int3, 12, AV86Agentekvpswwds_8_dynamicfiltersenabled2, AV87Agentekvpswwds_9_dynamicfiltersselector2, AV88Agentekvpswwds_10_dynamicfiltersoperator2, AV89Agentekvpswwds_11_agentecodigo2, AV90Agentekvpswwds_12_agentelocalid2, AV91Agentekvpswwds_13_marcacodigo2, AV92Agentekvpswwds_14_kvpsservice2, AV93Agentekvpswwds_15_marcacaradvisor2);
+         AddDynamicFilter( sWhereString, GXv_int3, 24, AV94Agentekvpswwds_16_dynamicfiltersenabled3, AV95Agentekvpswwds_17_dynamicfiltersselector3, AV96Agentekvpswwds_18_dynamicfiltersoperator3, AV97Agentekvpswwds_19_agentecodigo3, AV98Agentekvpswwds_20_agentelocalid3, AV99Agentekvpswwds_21_marcacodigo3, AV100Agentekvpswwds_22_kvpsservice3, AV101Agentekvpswwds_23_marcacaradvisor3);
+         AddColumnFilter( sWhereString, GXv_int3, 36, "T1.tbCountry", AV102Agentekvpswwds_24_tftbcountry, AV103Agentekvpswwds_25_tftbcountry_sel);
+         AddRangeFilter( sWhereString, GXv_int3, 38, "T1.AgenteCodigo", AV104Agentekvpswwds_26_tfagentecodigo, AV105Agentekvpswwds_27_tfagentecodigo_to);
+         AddColumnFilter( sWhereString, GXv_int3, 40, "T2.AgenteLocalId", AV106Agentekvpswwds_28_tfagentelocalid, AV107Agentekvpswwds_29_tfagentelocalid_sel);
+         AddColumnFilter( sWhereString, GXv_int3, 42, "T1.MarcaCodigo", AV108Agentekvpswwds_30_tfmarcacodigo, AV109Agentekvpswwds_31_tfmarcacodigo_sel);
+         AddColumnFilter( sWhereString, GXv_int3, 44, "T1.KVPSSales", AV110Agentekvpswwds_32_tfkvpssales, AV111Agentekvpswwds_33_tfkvpssales_sel);
+         AddColumnFilter( sWhereString, GXv_int3, 46, "T1.KVPSService", AV112Agentekvpswwds_34_tfkvpsservice, AV113Agentekvpswwds_35_tfkvpsservice_sel);
+         AddRangeFilter( sWhereString, GXv_int3, 48, "T3.MarcaCarAdvisor", AV114Agentekvpswwds_36_tfmarcacaradvisor, AV115Agentekvpswwds_37_tfmarcacaradvisor_to);
+         scmdbuf = scmdbuf + sWhereString;
+         if ( ( AV29OrderedBy >= 1 ) && ( AV29OrderedBy <= 7 ) )
+         {
+            scmdbuf = scmdbuf + " ORDER BY " + new string[] {"T1.tbCountry", "T1.AgenteCodigo", "T2.AgenteLocalId", "T1.MarcaCodigo", "T1.KVPSSales", "T1.KVPSService", "T3.MarcaCarAdvisor"}[AV29OrderedBy-1] + (AV30OrderedDsc ? " DESC" : "");
+         }
+         else
+         {
+            scmdbuf = scmdbuf + " ORDER BY T1.tbCountry, T1.AgenteCodigo, T1.MarcaCodigo";
+         }
+         GXv_Object4[0] = scmdbuf;
+         GXv_Object4[1] = GXv_int3;
+         return GXv_Object4 ;
+      }
+
+      // Slots first to first+11: AgenteCodigo <, =, >; AgenteLocalId, MarcaCodigo and KVPSService
+      // begins with, contains; MarcaCarAdvisor <, =, >.
+      private void AddDynamicFilter( System.Text.StringBuilder sWhereString ,
+                                     short[] GXv_int3 ,
+                                     int first ,
+                                     bool enabled ,
+                                     string selector ,
+                                     short op ,
+                                     int agenteCodigo ,
+                                     string agenteLocalId ,
+                                     string marcaCodigo ,
+                                     string kvpsService ,
+                                     short marcaCarAdvisor )
+      {
+         AddComparison( sWhereString, GXv_int3, first, enabled && ( StringUtil.StrCmp(selector, "AGENTECODIGO") == 0 ) && ! (0==agenteCodigo), op, "T1.AgenteCodigo", new string[] {" < ?", " = ?", " > ?"});
+         AddComparison( sWhereString, GXv_int3, first+3, enabled && ( StringUtil.StrCmp(selector, "AGENTELOCALID") == 0 ) && ! String.IsNullOrEmpty(StringUtil.RTrim( agenteLocalId)), op, "T2.AgenteLocalId", new string[] {" like ?", " like '%' || ?"});
+         AddComparison( sWhereString, GXv_int3, first+5, enabled && ( StringUtil.StrCmp(selector, "MARCACODIGO") == 0 ) && ! String.IsNullOrEmpty(StringUtil.RTrim( marcaCodigo)), op, "T1.MarcaCodigo", new string[] {" like ?", " like '%' || ?"});
+         AddComparison( sWhereString, GXv_int3, first+7, enabled && ( StringUtil.StrCmp(selector, "KVPSSERVICE") == 0 ) && ! String.IsNullOrEmpty(StringUtil.RTrim( kvpsService)), op, "T1.KVPSService", new string[] {" like ?", " like '%' || ?"});
+         AddComparison( sWhereString, GXv_int3, first+9, enabled && ( StringUtil.StrCmp(selector, "MARCACARADVISOR") == 0 ) && ! (0==marcaCarAdvisor), op, "T3.MarcaCarAdvisor", new string[] {" < ?", " = ?", " > ?"});
+      }
+
+      // One slot for each operator; only the one of the active operator is used.
+      private void AddComparison( System.Text.StringBuilder sWhereString ,
+                                  short[] GXv_int3 ,
+                                  int first ,
+                                  bool active ,
+                                  short op ,
+                                  string column ,
+                                  string[] comparisons )
+      {
+         for ( int i = 0 ; i < comparisons.Length ; i++ )
+         {
+            if ( active && ( op == i ) )
+            {
+               AddWhere(sWhereString, "(" + column + comparisons[i] + ")");
+            }
+            else
+            {
+               GXv_int3[first+i] = 1;
+            }
+         }
+      }
+
+      // The pattern applies only when no value is selected.
+      private void AddColumnFilter( System.Text.StringBuilder sWhereString ,
+                                    short[] GXv_int3 ,
+                                    int first ,
+                                    string column ,
+                                    string pattern ,
+                                    string selected )
+      {
+         if ( String.IsNullOrEmpty(StringUtil.RTrim( selected)) && ! String.IsNullOrEmpty(StringUtil.RTrim( pattern)) )
+         {
+            AddWhere(sWhereString, "(" + column + " like ?)");
+         }
+         else
+         {
+            GXv_int3[first] = 1;
+         }
+         if ( ! String.IsNullOrEmpty(StringUtil.RTrim( selected)) )
+         {
+            AddWhere(sWhereString, "(" + column + " = ?)");
+         }
+         else
+         {
+            GXv_int3[first+1] = 1;
+         }
+      }
+
+      private void AddRangeFilter( System.Text.StringBuilder sWhereString ,
+                                   short[] GXv_int3 ,
+                                   int first ,
+                                   string column ,
+                                   int from ,
+                                   int to )
+      {
+         if ( ! (0==from) )
+         {
+            AddWhere(sWhereString, "(" + column + " >= ?)");
+         }
+         else
+         {
+            GXv_int3[first] = 1;
+         }
+         if ( ! (0==to) )
+         {
+            AddWhere(sWhereString, "(" + column + " <= ?)");
+         }
+         else
+         {
+            GXv_int3[first+1] = 1;
+         }
+      }
+
+      public override Object [] getDynamicStatement( int cursor ,
+                                                      IGxContext context ,
+                                                      Object [] dynConstraints )
+      {
+         switch ( cursor )
+         {
+               case 0 :
+                     return conditional_P00CH2(context, (string)dynConstraints[0] , (short)dynConstraints[1] , (int)dynConstraints[2] , (string)dynConstraints[3] , (string)dynConstraints[4] , (string)dynConstraints[5] , (short)dynConstraints[6] , (bool)dynConstraints[7] , (string)dynConstraints[8] , (short)dynConstraints[9] , (int)dynConstraints[10] , (string)dynConstraints[11] , (string)dynConstraints[12] , (string)dynConstraints[13] , (short)dynConstraints[14] , (bool)dynConstraints[15] , (string)dynConstraints[16] , (short)dynConstraints[17] , (int)dynConstraints[18] , (string)dynConstraints[19] , (string)dynConstraints[20] , (string)dynConstraints[21] , (short)dynConstraints[22] , (string)dynConstraints[23] , (string)dynConstraints[24] , (int)dynConstraints[25] , (int)dynConstraints[26] , (string)dynConstraints[27] , (string)dynConstraints[28] , (string)dynConstraints[29] , (string)dynConstraints[30] , (string)dynConstraints[31] , (string)dynConstraints[32] , (string)dynConstraints[33] , (string)dynConstraints[34] , (short)dynConstraints[35] , (short)dynConstraints[36] , (int)dynConstraints[37] , (string)dynConstraints[38] , (string)dynConstraints[39] , (string)dynConstraints[40] , (short)dynConstraints[41] , (string)dynConstraints[42] , (string)dynConstraints[43] , (short)dynConstraints[44] , (bool)dynConstraints[45] );
+         }
+         return base.getDynamicStatement(cursor, context, dynConstraints);
+      }
+
+      public override string getDataStoreName( )
+      {
+         return "Acta";
+      }
+
+      public override CursorDef[] getCursors( )
+      {
+         return new CursorDef[] {
+             new CursorDef("P00CH2", "scmdbuf")
+         };
+      }
+
+      public override void getResults( int cursor ,
+                                       IFieldGetter rslt ,
+                                       Object[] buf )
+      {
+         switch ( cursor )
+         {
+               case 0 :
+                  ((string[]) buf[0])[0] = rslt.getString(1, 10);
+                  ((bool[]) buf[1])[0] = rslt.wasNull(1);
+                  ((string[]) buf[2])[0] = rslt.getString(2, 3);
+                  ((short[]) buf[3])[0] = rslt.getShort(3);
+                  ((bool[]) buf[4])[0] = rslt.wasNull(3);
+                  ((string[]) buf[5])[0] = rslt.getString(4, 10);
+                  ((bool[]) buf[6])[0] = rslt.wasNull(4);
+                  ((string[]) buf[7])[0] = rslt.getString(5, 2);
+                  ((string[]) buf[8])[0] = rslt.getVarchar(6);
+                  ((int[]) buf[9])[0] = rslt.getInt(7);
+                  return;
+         }
+      }
+
+   }
+
 }
