@@ -1,5 +1,5 @@
-// Stand-in for the generator's runtime (GxClasses): the base classes of procedures. A web
-// procedure is the IHttpHandler that the host calls for its page.
+// Stand-in for the generator's runtime (GxClasses): the base classes of procedures, and the
+// encryption they use. A web procedure is the IHttpHandler that the host calls for its page.
 using System;
 using System.Linq;
 using System.Security.Cryptography;
