@@ -12,7 +12,8 @@ namespace GeneXus.Utils
 {
    public class GxUserType
    {
-      // An empty or unreadable text leaves the values as they are and gives false.
+      // An empty or unreadable text leaves the values as they are and gives false. The element
+      // names and namespace are the type's own; callers pass none of their own.
       public bool FromXml( string xml, object messages, string name, string nameSpace )
       {
          if ( string.IsNullOrWhiteSpace(xml) )
@@ -20,8 +21,7 @@ namespace GeneXus.Utils
          object read;
          try
          {
-            XmlSerializer serializer = string.IsNullOrEmpty(name) ? new XmlSerializer(GetType()) : new XmlSerializer(GetType(), new XmlRootAttribute(name) { Namespace = nameSpace });
-            read = serializer.Deserialize(new StringReader(xml));
+            read = new XmlSerializer(GetType()).Deserialize(new StringReader(xml));
          }
          catch ( InvalidOperationException )
          {
