@@ -1133,6 +1133,9 @@ namespace GeneXus.Programs {
          return GXv_Object4 ;
       }
 
+      private static readonly string[] NumericComparisons = new string[] {" < ?", " = ?", " > ?"};
+      private static readonly string[] TextComparisons = new string[] {" like ?", " like '%' || ?"};
+
       // Slots first to first+11: AgenteCodigo <, =, >; AgenteLocalId, MarcaCodigo and KVPSService
       // begins with, contains; MarcaCarAdvisor <, =, >.
       private void AddDynamicFilter( System.Text.StringBuilder sWhereString ,
@@ -1147,11 +1150,11 @@ namespace GeneXus.Programs {
                                      string kvpsService ,
                                      short marcaCarAdvisor )
       {
-         AddComparison( sWhereString, GXv_int3, first, enabled && ( StringUtil.StrCmp(selector, "AGENTECODIGO") == 0 ) && ! (0==agenteCodigo), op, "T1.AgenteCodigo", new string[] {" < ?", " = ?", " > ?"});
-         AddComparison( sWhereString, GXv_int3, first+3, enabled && ( StringUtil.StrCmp(selector, "AGENTELOCALID") == 0 ) && ! String.IsNullOrEmpty(StringUtil.RTrim( agenteLocalId)), op, "T2.AgenteLocalId", new string[] {" like ?", " like '%' || ?"});
-         AddComparison( sWhereString, GXv_int3, first+5, enabled && ( StringUtil.StrCmp(selector, "MARCACODIGO") == 0 ) && ! String.IsNullOrEmpty(StringUtil.RTrim( marcaCodigo)), op, "T1.MarcaCodigo", new string[] {" like ?", " like '%' || ?"});
-         AddComparison( sWhereString, GXv_int3, first+7, enabled && ( StringUtil.StrCmp(selector, "KVPSSERVICE") == 0 ) && ! String.IsNullOrEmpty(StringUtil.RTrim( kvpsService)), op, "T1.KVPSService", new string[] {" like ?", " like '%' || ?"});
-         AddComparison( sWhereString, GXv_int3, first+9, enabled && ( StringUtil.StrCmp(selector, "MARCACARADVISOR") == 0 ) && ! (0==marcaCarAdvisor), op, "T3.MarcaCarAdvisor", new string[] {" < ?", " = ?", " > ?"});
+         AddComparison( sWhereString, GXv_int3, first, enabled && ( StringUtil.StrCmp(selector, "AGENTECODIGO") == 0 ) && ! (0==agenteCodigo), op, "T1.AgenteCodigo", NumericComparisons);
+         AddComparison( sWhereString, GXv_int3, first+3, enabled && ( StringUtil.StrCmp(selector, "AGENTELOCALID") == 0 ) && ! String.IsNullOrEmpty(StringUtil.RTrim( agenteLocalId)), op, "T2.AgenteLocalId", TextComparisons);
+         AddComparison( sWhereString, GXv_int3, first+5, enabled && ( StringUtil.StrCmp(selector, "MARCACODIGO") == 0 ) && ! String.IsNullOrEmpty(StringUtil.RTrim( marcaCodigo)), op, "T1.MarcaCodigo", TextComparisons);
+         AddComparison( sWhereString, GXv_int3, first+7, enabled && ( StringUtil.StrCmp(selector, "KVPSSERVICE") == 0 ) && ! String.IsNullOrEmpty(StringUtil.RTrim( kvpsService)), op, "T1.KVPSService", TextComparisons);
+         AddComparison( sWhereString, GXv_int3, first+9, enabled && ( StringUtil.StrCmp(selector, "MARCACARADVISOR") == 0 ) && ! (0==marcaCarAdvisor), op, "T3.MarcaCarAdvisor", NumericComparisons);
       }
 
       // One slot for each operator; only the one of the active operator is used.
