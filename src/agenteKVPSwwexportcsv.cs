@@ -492,9 +492,10 @@ namespace GeneXus.Programs {
             A1020MarcaCodigo = P00CH2_A1020MarcaCodigo[0];
             A1213AgenteLocalId = P00CH2_A1213AgenteLocalId[0];
             A1212AgenteCodigo = P00CH2_A1212AgenteCodigo[0];
-            // The line is cleared for each row so that no values carry over from the previous
-            // record.
+            // The line and its column count are cleared for each row so that no values carry over
+            // from the previous record.
             AV15TextFileLine = "";
+            AV25VisibleColumnCount = 0;
             /* Execute user subroutine: 'BEFOREWRITELINE' */
             S172 ();
             if ( returnInSub )
@@ -513,9 +514,9 @@ namespace GeneXus.Programs {
                AV18ColumnsSelector_Column = ((GeneXus.Programs.wwpbaseobjects.SdtWWPColumnsSelector_Column)AV16ColumnsSelector.gxTpr_Columns.Item(AV116GXV2));
                if ( AV18ColumnsSelector_Column.gxTpr_Isvisible )
                {
-                  // A separator is put in front of a value only when the line already holds
-                  // non-blank text, so the first value gets none.
-                  if ( !String.IsNullOrEmpty(StringUtil.RTrim( AV15TextFileLine)) )
+                  // A separator is put in front of every visible value but the first, even when
+                  // the values before it are blank.
+                  if ( AV25VisibleColumnCount > 0 )
                   {
                      AV15TextFileLine += ";";
                   }

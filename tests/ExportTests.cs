@@ -178,7 +178,7 @@ public class ExportTests
    [Fact]
    public void ValuesAreSecuredAndKeepTheirSeparators( )
    {
-      Assert.Equal(new[] { "S1        ;'=SV1      ", "S,2       ;SV2       " }, Export(Session(null, Columns("KVPSSales", "KVPSService"))).Skip(1).Take(2));
+      Assert.Equal(new[] { "S1        ;'=SV1      ", "S,2       ;SV2       ", "          ;XSV3      " }, Export(Session(null, Columns("KVPSSales", "KVPSService"))).Skip(1).Take(3));
    }
 
    public class Runner : MarshalByRefObject
