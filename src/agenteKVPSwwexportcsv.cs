@@ -122,7 +122,7 @@ namespace GeneXus.Programs {
          if ( AV8IsAuthorized )
          {
             new GeneXus.Programs.wwpbaseobjects.loadwwpcontext(context ).execute( out  AV9WWPContext) ;
-            /* Execute user subroutine: 'THEEXPORTSTART' */
+            /* Execute user subroutine: 'EXPORTSTART' */
             S111 ();
             // A subroutine that sets returnInSub has already answered the request with error text,
             // so the run ends here after cleanup.
@@ -131,14 +131,14 @@ namespace GeneXus.Programs {
                cleanup();
                if (true) return;
             }
-            /* Execute user subroutine: 'LOADORDEREDBY' */
+            /* Execute user subroutine: 'LOADGRIDSTATE' */
             S201 ();
             if ( returnInSub )
             {
                cleanup();
                if (true) return;
             }
-            /* Execute user subroutine: 'LOADCOLUMNSTATE' */
+            /* Execute user subroutine: 'PRINTCOLUMNTITLES' */
             S141 ();
             if ( returnInSub )
             {
@@ -152,7 +152,7 @@ namespace GeneXus.Programs {
                cleanup();
                if (true) return;
             }
-            /* Execute user subroutine: 'WEEXPORTEND' */
+            /* Execute user subroutine: 'EXPORTEND' */
             S191 ();
             if ( returnInSub )
             {
@@ -171,7 +171,7 @@ namespace GeneXus.Programs {
 
       protected void S111( )
       {
-         /* 'THEEXPORTSTART' Routine */
+         /* 'EXPORTSTART' Routine */
          returnInSub = false;
          // Random gives a number from 0 to 9999 for the file name. For example, 0.4237 becomes
          // 4237.
@@ -310,7 +310,7 @@ namespace GeneXus.Programs {
 
       protected void S141( )
       {
-         /* 'LOADCOLUMNSTATE' Routine */
+         /* 'PRINTCOLUMNTITLES' Routine */
          returnInSub = false;
          AV15TextFileLine = "";
          // A selector held in the session takes priority. Only when it is absent are the defaults
@@ -588,7 +588,7 @@ namespace GeneXus.Programs {
 
       protected void S191( )
       {
-         /* 'WEEXPORTEND' Routine */
+         /* 'EXPORTEND' Routine */
          returnInSub = false;
          // The file is closed before it is attached, so all written lines are in it when the
          // response reads it.
@@ -676,7 +676,7 @@ namespace GeneXus.Programs {
       /// </summary>
       protected void S201( )
       {
-         /* 'LOADORDEREDBY' Routine */
+         /* 'LOADGRIDSTATE' Routine */
          returnInSub = false;
          if ( StringUtil.StrCmp(AV20Session.Get("AgenteKVPSWWGridState"), "") == 0 )
          {
