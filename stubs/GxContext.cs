@@ -80,7 +80,6 @@ namespace GeneXus.Application
       private readonly Dictionary<string, string> cookies = new Dictionary<string, string>();
       private IGxSession session;
       private string physicalPath;
-      private string theme;
 
       public GxContext( )
       {
@@ -93,9 +92,9 @@ namespace GeneXus.Application
       public short nUserReturn { get; set; }
       public short Gx_err { get; set; }
 
+      // No page is drawn here, so no theme is kept.
       public void SetDefaultTheme( string theme )
       {
-         this.theme = theme;
       }
 
       public string GetCookie( string name )
